@@ -1,0 +1,7 @@
+using System.Runtime.InteropServices;
+
+namespace RalbeTec
+{
+    [ComVisible(false)]
+    public delegate void _IJaltetraCompCtrlEvents_SignalEmittedEventHandler([In][MarshalAs(UnmanagedType.BStr)] string name, [In][MarshalAs(UnmanagedType.Struct)] object arguments);
+}
