@@ -41,6 +41,12 @@ namespace RalbeTec
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(15)]
         public virtual extern void PullProperties([In][MarshalAs(UnmanagedType.SafeArray, SafeArraySubType=VarEnum.VT_BSTR)] string[] value);
+        public virtual extern event _IJaltetraCompCtrlEvents_ComponentCreatedEventHandler ComponentCreated;
+        public virtual extern event _IJaltetraCompCtrlEvents_SignalEmittedEventHandler SignalEmitted;
+        public virtual extern event _IJaltetraCompCtrlEvents_MethodInvokedEventHandler MethodInvoked;
+        public virtual extern event _IJaltetraCompCtrlEvents_DeleteComponentEventHandler DeleteComponent;
+        public virtual extern event _IJaltetraCompCtrlEvents_PropertiesPulledEventHandler PropertiesPulled;
+        public virtual extern event _IJaltetraCompCtrlEvents_PropertiesPushedEventHandler PropertiesPushed;
 	}
 
     [ComImport]
