@@ -38,7 +38,7 @@ namespace RalbeTec
             remove { remove_PropertiesPushed(value); }
         }
 
-        public void Finalize()
+        private void Cleanup()
         {
             lock (this)
             {

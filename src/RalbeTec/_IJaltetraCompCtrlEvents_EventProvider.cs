@@ -269,7 +269,7 @@ namespace RalbeTec
 
         public void Dispose()
         {
-            Finalize();
+            Cleanup();
             GC.SuppressFinalize(this);
         }
     }
