@@ -23,14 +23,14 @@ namespace RalbeTec
             if (this.m_ComponentCreatedDelegate != null) this.m_ComponentCreatedDelegate();
         }
 
-        public void SignalEmitted(string a, object b)
+        public void SignalEmitted(string name, object arguments)
         {
-            if (this.m_SignalEmittedDelegate != null) this.m_SignalEmittedDelegate(a, b);
+            if (this.m_SignalEmittedDelegate != null) this.m_SignalEmittedDelegate(name, arguments);
         }
 
-        public void MethodInvoked(string a, object b, int c)
+        public void MethodInvoked(string name, object returnValue, int cookie)
         {
-            if (this.m_MethodInvokedDelegate != null) this.m_MethodInvokedDelegate(a, b, c);
+            if (this.m_MethodInvokedDelegate != null) this.m_MethodInvokedDelegate(name, returnValue, cookie);
         }
 
         public void DeleteComponent()
