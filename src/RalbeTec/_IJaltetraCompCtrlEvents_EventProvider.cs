@@ -14,10 +14,8 @@ namespace RalbeTec
 
         private void Init()
         {
-            IConnectionPoint cp = null;
-            Guid g = new Guid(new byte[]  { 0x26, 0xDA, 0xE9, 0x4C, 0xD3, 0x52, 0x5D, 0x4B, 0xB4, 0x38, 0xAE, 0x40, 0xE2, 0x69, 0x71, 0xEA});
-            ((IConnectionPointContainer)m_wkConnectionPointContainer.Target).FindConnectionPoint(ref g, out cp);
-            m_ConnectionPoint = (IConnectionPoint)cp;
+            Guid g = typeof(_IJaltetraCompCtrlEvents).GUID;
+            ((IConnectionPointContainer)m_wkConnectionPointContainer.Target).FindConnectionPoint(ref g, out m_ConnectionPoint);
             m_aEventSinkHelpers = new ArrayList();
         }
 
