@@ -26,9 +26,7 @@ namespace RalbeTec
             {
                 if (m_ConnectionPoint == null) Init();
                 _IJaltetraCompCtrlEvents_SinkHelper sinkHelper = new _IJaltetraCompCtrlEvents_SinkHelper();
-                int cookie = 0;
-                m_ConnectionPoint.Advise(sinkHelper, out cookie);
-                sinkHelper.m_dwCookie = cookie;
+                m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
                 sinkHelper.m_ComponentCreatedDelegate = handler;
                 m_aEventSinkHelpers.Add(sinkHelper);
             }
@@ -43,7 +41,7 @@ namespace RalbeTec
                     for (int number = 0; number < count; number++)
                     {
                         _IJaltetraCompCtrlEvents_SinkHelper sinkHelper = (_IJaltetraCompCtrlEvents_SinkHelper)m_aEventSinkHelpers[number];
-                        if (sinkHelper.m_ComponentCreatedDelegate != null && sinkHelper.m_ComponentCreatedDelegate.Equals(handler) == true)
+                        if (sinkHelper.m_ComponentCreatedDelegate != null && sinkHelper.m_ComponentCreatedDelegate.Equals(handler))
                         {
                             m_aEventSinkHelpers.RemoveAt(number);
                             m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
@@ -66,9 +64,7 @@ namespace RalbeTec
             {
                 if (m_ConnectionPoint == null) Init();
                 _IJaltetraCompCtrlEvents_SinkHelper sinkHelper = new _IJaltetraCompCtrlEvents_SinkHelper();
-                int cookie = 0;
-                m_ConnectionPoint.Advise(sinkHelper, out cookie);
-                sinkHelper.m_dwCookie = cookie;
+                m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
                 sinkHelper.m_SignalEmittedDelegate = handler;
                 m_aEventSinkHelpers.Add(sinkHelper);
             }
@@ -83,7 +79,7 @@ namespace RalbeTec
                     for (int number = 0; number < count; number++)
                     {
                         _IJaltetraCompCtrlEvents_SinkHelper sinkHelper = (_IJaltetraCompCtrlEvents_SinkHelper)m_aEventSinkHelpers[number];
-                        if (sinkHelper.m_SignalEmittedDelegate != null && sinkHelper.m_SignalEmittedDelegate.Equals(handler) == true)
+                        if (sinkHelper.m_SignalEmittedDelegate != null && sinkHelper.m_SignalEmittedDelegate.Equals(handler))
                         {
                             m_aEventSinkHelpers.RemoveAt(number);
                             m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
@@ -106,9 +102,7 @@ namespace RalbeTec
             {
                 if (m_ConnectionPoint == null) Init();
                 _IJaltetraCompCtrlEvents_SinkHelper sinkHelper = new _IJaltetraCompCtrlEvents_SinkHelper();
-                int cookie = 0;
-                m_ConnectionPoint.Advise(sinkHelper, out cookie);
-                sinkHelper.m_dwCookie = cookie;
+                m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
                 sinkHelper.m_MethodInvokedDelegate = handler;
                 m_aEventSinkHelpers.Add(sinkHelper);
             }
@@ -123,7 +117,7 @@ namespace RalbeTec
                     for (int number = 0; number < count; number++)
                     {
                         _IJaltetraCompCtrlEvents_SinkHelper sinkHelper = (_IJaltetraCompCtrlEvents_SinkHelper)m_aEventSinkHelpers[number];
-                        if (sinkHelper.m_MethodInvokedDelegate != null && sinkHelper.m_MethodInvokedDelegate.Equals(handler) == true)
+                        if (sinkHelper.m_MethodInvokedDelegate != null && sinkHelper.m_MethodInvokedDelegate.Equals(handler))
                         {
                             m_aEventSinkHelpers.RemoveAt(number);
                             m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
@@ -146,9 +140,7 @@ namespace RalbeTec
             {
                 if (m_ConnectionPoint == null) Init();
                 _IJaltetraCompCtrlEvents_SinkHelper sinkHelper = new _IJaltetraCompCtrlEvents_SinkHelper();
-                int cookie = 0;
-                m_ConnectionPoint.Advise(sinkHelper, out cookie);
-                sinkHelper.m_dwCookie = cookie;
+                m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
                 sinkHelper.m_DeleteComponentDelegate = handler;
                 m_aEventSinkHelpers.Add(sinkHelper);
             }
@@ -163,7 +155,7 @@ namespace RalbeTec
                     for (int number = 0; number < count; number++)
                     {
                         _IJaltetraCompCtrlEvents_SinkHelper sinkHelper = (_IJaltetraCompCtrlEvents_SinkHelper)m_aEventSinkHelpers[number];
-                        if (sinkHelper.m_DeleteComponentDelegate != null && sinkHelper.m_DeleteComponentDelegate.Equals(handler) == true)
+                        if (sinkHelper.m_DeleteComponentDelegate != null && sinkHelper.m_DeleteComponentDelegate.Equals(handler))
                         {
                             m_aEventSinkHelpers.RemoveAt(number);
                             m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
@@ -186,9 +178,7 @@ namespace RalbeTec
             {
                 if (m_ConnectionPoint == null) Init();
                 _IJaltetraCompCtrlEvents_SinkHelper sinkHelper = new _IJaltetraCompCtrlEvents_SinkHelper();
-                int cookie = 0;
-                m_ConnectionPoint.Advise(sinkHelper, out cookie);
-                sinkHelper.m_dwCookie = cookie;
+                m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
                 sinkHelper.m_PropertiesPulledDelegate = handler;
                 m_aEventSinkHelpers.Add(sinkHelper);
             }
@@ -203,7 +193,7 @@ namespace RalbeTec
                     for (int number = 0; number < count; number++)
                     {
                         _IJaltetraCompCtrlEvents_SinkHelper sinkHelper = (_IJaltetraCompCtrlEvents_SinkHelper)m_aEventSinkHelpers[number];
-                        if (sinkHelper.m_PropertiesPulledDelegate != null && sinkHelper.m_PropertiesPulledDelegate.Equals(handler) == true)
+                        if (sinkHelper.m_PropertiesPulledDelegate != null && sinkHelper.m_PropertiesPulledDelegate.Equals(handler))
                         {
                             m_aEventSinkHelpers.RemoveAt(number);
                             m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
@@ -226,9 +216,7 @@ namespace RalbeTec
             {
                 if (m_ConnectionPoint == null) Init();
                 _IJaltetraCompCtrlEvents_SinkHelper sinkHelper = new _IJaltetraCompCtrlEvents_SinkHelper();
-                int cookie = 0;
-                m_ConnectionPoint.Advise(sinkHelper, out cookie);
-                sinkHelper.m_dwCookie = cookie;
+                m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
                 sinkHelper.m_PropertiesPushedDelegate = handler;
                 m_aEventSinkHelpers.Add(sinkHelper);
             }
@@ -243,7 +231,7 @@ namespace RalbeTec
                     for (int number = 0; number < count; number++)
                     {
                         _IJaltetraCompCtrlEvents_SinkHelper sinkHelper = (_IJaltetraCompCtrlEvents_SinkHelper)m_aEventSinkHelpers[number];
-                        if (sinkHelper.m_PropertiesPushedDelegate != null && sinkHelper.m_PropertiesPushedDelegate.Equals(handler) == true)
+                        if (sinkHelper.m_PropertiesPushedDelegate != null && sinkHelper.m_PropertiesPushedDelegate.Equals(handler))
                         {
                             m_aEventSinkHelpers.RemoveAt(number);
                             m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
